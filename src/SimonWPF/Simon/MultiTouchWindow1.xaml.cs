@@ -2,6 +2,7 @@ using Windows7.Multitouch.Manipulation;
 using Windows7.Multitouch.WPF;
 using System.Windows;
 using System.Windows.Input;
+using ManipulationDeltaEventArgs = Windows7.Multitouch.Manipulation.ManipulationDeltaEventArgs;
 
 namespace SimonWPF
 {

@@ -71,6 +71,9 @@ namespace Simon
             // represent how Simon's Score LED behaves with different numbers between 1 and 100
             FormatScoreBoard(int.Parse(TopScore));
 
+            // Puts the current score back on the LED after a while (TopScoresTimer_Completed)
+            Storyboard topScoresTimer = (Storyboard)TopSimonGrid.FindResource("TopScoresTimerKey");
+            topScoresTimer.Begin();
         }
 
         // Upon the completion of the rotation to the preferences (don't exist) UI the top scores
@@ -105,6 +108,7 @@ namespace Simon
         {
             CurrentPosition = 0;
             PlayerPosition = 0;
+            CurrentScore = "00";
             CurrentGame = new List<int>();
             CurrentPlayer = new List<int>();
             ButtonByIndex(RandomNumber(1, 5));

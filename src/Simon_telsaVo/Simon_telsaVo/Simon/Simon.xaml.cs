@@ -156,6 +156,11 @@ namespace Simon
                     PlaySound("Audio/Fail.mp3");
                     // Formats the score board to hold the new score
                     FormatScoreBoard(int.Parse(CurrentScore));
+                    // Ends the game, so later presses are not checked against it
+                    CurrentGame.Clear();
+                    CurrentPlayer.Clear();
+                    CurrentPosition = 0;
+                    PlayerPosition = 0;
 
                     // Resets the buttons and screens
                     Storyboard newBtn = (Storyboard)TopSimonGrid.FindResource("NewBtnPressedKey");

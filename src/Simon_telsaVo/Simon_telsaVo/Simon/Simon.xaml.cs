@@ -158,9 +158,6 @@ namespace Simon
                     FormatScoreBoard(int.Parse(CurrentScore));
                     // Ends the game, so later presses are not checked against it
                     CurrentGame.Clear();
-                    CurrentPlayer.Clear();
-                    CurrentPosition = 0;
-                    PlayerPosition = 0;
 
                     // Resets the buttons and screens
                     Storyboard newBtn = (Storyboard)TopSimonGrid.FindResource("NewBtnPressedKey");

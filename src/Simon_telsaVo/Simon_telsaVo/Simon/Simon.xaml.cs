@@ -47,7 +47,7 @@ namespace Simon
             // Executes the "blink" animation on the ZensaNo FX Framework control
             // (fully credited at the bottom of the page in the "Credits" layer) to provide the
             // effect of Simon's brain being unplugged during the rotation of its "head."
-            SilverligthFX1.ExecuteFlip();
+            SilverlightFX1.ExecuteFlip();
         }
         // Interestingly, the below functions are unused in the actual Simon UI as far as I can tell.
         // Even though there is a preferences UI that is normally reveal when the head is turned to the

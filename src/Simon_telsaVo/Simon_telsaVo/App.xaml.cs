@@ -6,16 +6,16 @@ namespace SimonWPF
     /// <summary>
     /// Interaction logic for App.xaml
     /// </summary>
-    public partial class App : System.Windows.Application
+    public partial class App : Application
     {
         public App()
         {
             if (Windows7.Multitouch.Handler.DigitizerCapabilities.IsMultiTouchReady)
             {
-                StartupUri = new System.Uri("MultiTouchWindow1.xaml", System.UriKind.Relative);
+                StartupUri = new Uri("MultiTouchWindow1.xaml", UriKind.Relative);
             }
             else
-                StartupUri = new System.Uri("Window1.xaml", System.UriKind.Relative);
+                StartupUri = new Uri("Window1.xaml", UriKind.Relative);
         }
     }
 }

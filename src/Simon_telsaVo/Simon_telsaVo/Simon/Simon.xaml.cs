@@ -134,8 +134,8 @@ namespace Simon
         {
             // Resets the MediaElement (allows for the object to play a sound from the beginning
             // in the case that it had played to its end.)
-            ((System.Windows.Controls.MediaElement)sender).Stop();
-            ((System.Windows.Controls.MediaElement)sender).Position = new TimeSpan(0);
+            ((MediaElement)sender).Stop();
+            ((MediaElement)sender).Position = TimeSpan.Zero;
         }
 
         // Checks the player's button press to the last random game object. This is checked on every
@@ -287,7 +287,7 @@ namespace Simon
         // MediaElement or MediaPlayer
         private void PlaySound(string SoundFile)
         {
-            System.Windows.Media.MediaPlayer newSound = new System.Windows.Media.MediaPlayer();
+            MediaPlayer newSound = new MediaPlayer();
             newSound.Open(new Uri(SoundFile, UriKind.Relative));
             newSound.Play();
         }

@@ -350,7 +350,6 @@ namespace Simon
             Random random = new Random();
             return random.Next(min, max);
         }
+        #endregion
     }
-
-    #endregion
 }
